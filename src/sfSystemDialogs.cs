@@ -68,6 +68,7 @@ namespace SharpFlash
                 
             //Return...
             flashApp.SetVariable("$SFData","<sf><callback><id>" + myList["callback_id"] + "</id><args><arg>" + wddxSerializer.Serialize(dialogResult).ToString() + "</arg><arg>" + wddxSerializer.Serialize(myOpenFileDialog.FileName).ToString() + "</arg></args></callback></sf>");
+            myOpenFileDialog.Dispose();
         }
 
     }
