@@ -67,7 +67,7 @@ namespace SharpFlash
             }
                 
             //Return...
-            flashApp.SetVariable("$SFData","<sf><callback><id>" + myList["callback_id"] + "</id><args><arg>" + wddxSerializer.Serialize(dialogResult).ToString() + "</arg><arg>" + wddxSerializer.Serialize(myOpenFileDialog.FileName).ToString() + "</arg></args></callback></sf>");
+            flashApp.SetVariable("$SFData","<sf><callback><id>" + myList["callback_id"] + "</id><args><arg>" + wddxSerializer.Serialize(dialogResult) + "</arg><arg>" + wddxSerializer.Serialize(myOpenFileDialog.FileName) + "</arg></args></callback></sf>");
             myOpenFileDialog.Dispose();
         }
 
