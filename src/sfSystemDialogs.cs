@@ -14,7 +14,7 @@ namespace SharpFlash
 	{
         //Shared Variables
         private static WddxSerializer wddxSerializer = new WddxSerializer();
-        private static WddxDeserializer wddDeserializer = new WddxDeserializer();
+        private static WddxDeserializer wddxDeserializer = new WddxDeserializer();
 
 
         //Main Functions
@@ -41,7 +41,7 @@ namespace SharpFlash
         public static void BrowseForFile_Open(Form form,AxShockwaveFlash flashApp,string list)
         {
             //Parse the Args into a Hashtable
-            Hashtable myList  = (Hashtable)wddDeserializer.Deserialize(list);
+            Hashtable myList  = (Hashtable)wddxDeserializer.Deserialize(list);
             
             //Create the OpenFileDialog
             OpenFileDialog myOpenFileDialog = new OpenFileDialog();
